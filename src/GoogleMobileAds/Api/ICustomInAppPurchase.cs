@@ -1,0 +1,15 @@
+#if UNITY_IPHONE || UNITY_ANDROID
+
+namespace GoogleMobileAds.Api
+{
+
+    public interface ICustomInAppPurchase
+    {
+
+        string ProductId { get; }
+
+        void RecordResolution(PurchaseResolutionType resolution);
+    }
+}
+
+#endif

@@ -1,0 +1,13 @@
+#if UNITY_IPHONE || UNITY_ANDROID
+
+namespace GoogleMobileAds.Api
+{
+
+    public interface ICustomInAppPurchaseProcessor
+    {
+
+        void ProcessInAppPurchase(ICustomInAppPurchase purchase);
+    }
+}
+
+#endif

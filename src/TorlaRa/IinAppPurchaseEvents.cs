@@ -1,0 +1,14 @@
+#if UNITY_ANDROID
+
+namespace TorlaRa
+{
+    
+    public interface IinAppPurchaseEvents
+    {
+
+        void PurchaseSuccessful(string SKU);
+		
+	}
+}
+
+#endif
