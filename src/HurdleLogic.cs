@@ -68,7 +68,7 @@ float delayTime = 10.0f;
 			if (!isCollidedwithFence&&obj.transform.tag.Equals("Horse")) 
 			{
                 isCollidedwithFence = true;
-                checkForHurdleReset = false;
+                checkForHurdleReset = true;
 				// CrossHurdle never goes below 0.
 				StaticVariables.CrossHurdle--;
 				if(StaticVariables.CrossHurdle<0){
