@@ -71,8 +71,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 
-        public static int GetInt(string key) { return GetInt(key, 0); }
-        public static int GetInt(string key, int defaultValue) { return ints.TryGetValue(key, out int v) ? v : defaultValue; }
+        public static int GetInt(string key) { return ints.TryGetValue(key, out int v) ? v : 0; }
         public static void SetInt(string key, int value) { ints[key] = value; }
         public static void DeleteAll() { ints.Clear(); }
     }
@@ -83,7 +82,6 @@ namespace UnityEngine
         internal static double scaled, levelStart, real;
 
         public static float deltaTime { get; private set; }
-        public static float time { get { return (float)scaled; } }
         public static float timeSinceLevelLoad { get { return (float)(scaled - levelStart); } }
 
         internal static void Advance(float step)

@@ -42,7 +42,6 @@ namespace UnityEngine
         public void CrossFade(string animation, float fadeLength) { clip = animation; }
         public void Stop() { clip = null; }
         public bool IsPlaying(string name) { return clip == name; }
-        public bool isPlaying { get { return clip != null; } }
     }
 
     public class Sprite : Object

@@ -56,7 +56,6 @@ namespace UnityEngine
         public Collider collider { get; internal set; }
         public Transform transform { get { return collider.transform; } }
         public float distance { get; internal set; }
-        public Vector3 point { get; internal set; }
     }
 
     public static class Physics
@@ -159,7 +158,7 @@ namespace UnityEngine
                 // A ray that starts inside a collider does not hit it, as in the engine.
                 bool startsInside = origin.x > min.x && origin.x < max.x && origin.y > min.y && origin.y < max.y && origin.z > min.z && origin.z < max.z;
                 if (inside && !startsInside && (hitInfo.collider == null || near < hitInfo.distance))
-                    hitInfo = new RaycastHit { collider = c, distance = near, point = origin + d * near };
+                    hitInfo = new RaycastHit { collider = c, distance = near };
             }
             return hitInfo.collider != null;
         }
