@@ -219,9 +219,8 @@ public class DialogButton : MonoBehaviour
                                     
 				            }
 
-                            // Unlike the touch path, TouchUp fires here even when the button is
-                            // disabled.
-                            if (TouchUp_Click_Event != null) {
+                            // As on the touch path, a disabled button raises no TouchUp.
+                            if (!disabled && TouchUp_Click_Event != null) {
 					            TouchUp_Click_Event (transform.gameObject); 
 				            }
 			            }

@@ -72,8 +72,9 @@ public class GameLevelForAll : MonoBehaviour {
 		}
 
 		// Fails on reaching the allowed collision count, on finishing the carrots with trees still
-		// short, or on the countdown showing 0. isGameOver makes this fire only once.
-		if (!isGameOver && (StaticVariables.ColliderCounter == HurdlesAllowedToCollide || (StaticVariables.TreeCount < NoOfTrees && StaticVariables.CarrotCount == NoOfCarrots)
+		// short, or on the countdown showing 0. isGameOver makes this fire only once, and never
+		// after the win sequence has started.
+		if (!isGameOver && !HorseWinAnimationDone && (StaticVariables.ColliderCounter == HurdlesAllowedToCollide || (StaticVariables.TreeCount < NoOfTrees && StaticVariables.CarrotCount == NoOfCarrots)
 		    || (timerInt == 0 && !isGameOver))) {
 			isGameOver = true;
 			print("fail");
@@ -81,8 +82,8 @@ public class GameLevelForAll : MonoBehaviour {
 		}
 		
 		// HorseWinAnimationDone guards against starting the win sequence again on every following
-		// frame.
-		if(StaticVariables.CrossHurdle == NoOfHurdlesCross && StaticVariables.TreeCount == NoOfTrees && StaticVariables.CarrotCount == NoOfCarrots && !HorseWinAnimationDone){
+		// frame, and isGameOver against starting it after a fail.
+		if(StaticVariables.CrossHurdle == NoOfHurdlesCross && StaticVariables.TreeCount == NoOfTrees && StaticVariables.CarrotCount == NoOfCarrots && !HorseWinAnimationDone && !isGameOver){
 			HorseWinAnimationDone = true;
 			StartCoroutine(WaitForAnimation(2));
 		}

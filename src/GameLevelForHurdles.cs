@@ -27,8 +27,8 @@ public class GameLevelForHurdles : MonoBehaviour {
 		HurdleText.text = StaticVariables.CrossHurdle.ToString();
 		
 		// One collision is enough to fail; the threshold is fixed at 1 rather than set in the
-		// inspector.
-		if (StaticVariables.ColliderCounter == 1 && !isGameOver) {
+		// inspector. A collision after the win sequence has started no longer fails.
+		if (StaticVariables.ColliderCounter == 1 && !isGameOver && !HorseWinAnimationDone) {
 			isGameOver= true;
 			StartCoroutine(WaitForLevelFail(1));
 			print(PlayerPrefs.GetInt("SelectedLevel"));

@@ -122,7 +122,7 @@ public class SpriteButtonTests : Play
     }
 
     [Fact]
-    public void ADisabledButtonOnlyRaisesTouchUpAndAnInactiveOneNothing()
+    public void ADisabledOrInactiveButtonRaisesNothing()
     {
         Build();
         Vector3 point = Scenes.ScreenPoint(button.gameObject);
@@ -130,14 +130,14 @@ public class SpriteButtonTests : Play
         Scenes.Click("Button");
         Host.Run(0.5f);
         Assert.Equal(0, downs);
-        Assert.Equal(1, ups);
+        Assert.Equal(0, ups);
         Assert.Equal(1f, Width);
 
         button.SetDisable(false);
         button.SetActive(false);
         Scenes.Click("Button");
         Assert.Equal(0, downs);
-        Assert.Equal(1, ups);
+        Assert.Equal(0, ups);
     }
 
     [Fact]

@@ -158,7 +158,9 @@ public class HurdleStageTests : StagePlay
         Assert.Equal(StaticVariables.score_increment, StaticVariables.mScore);
         Jump(20);
         Assert.Equal("2", Text("HurdlesText"));
+        Scenes.Ride(18);
         Host.Run(4.5f);
+        Assert.False(Held("LevelFailer").activeSelf);
         Assert.True(Held("LevelSuccessful").activeSelf);
         Assert.Equal(4, PlayerPrefs.GetInt("UnlockedLevels"));
     }
@@ -204,6 +206,7 @@ public class CombinedStageTests : StagePlay
         Scenes.Ride(28);
         Scenes.Ride(32, 2);
         Assert.Equal(new[] { "1", "1", "1" }, new[] { Text("TreesText"), Text("CarrotsText"), Text("HurdlesText") });
+        Scenes.Ride(30);
         Host.Run(4.5f);
         Assert.True(Held("LevelSuccessful").activeSelf);
         Assert.False(Held("LevelFailer").activeSelf);
@@ -217,12 +220,14 @@ public class CombinedStageTests : StagePlay
             () => Scenes.Ride(32),
             () => { Jump(10); Scenes.Ride(22); },
             () => Host.Run(60),
+            () => { Scenes.Ride(32); Scenes.Ride(28); Scenes.Ride(32, 2); },
         };
         foreach (Action fail in fails)
         {
             Stage(4, unlocked: 4);
-            string log = Logged(() => { fail(); Host.Run(2.5f); });
+            string log = Logged(() => { fail(); Host.Run(4.5f); });
             Assert.True(Held("LevelFailer").activeSelf);
+            Assert.False(Held("LevelSuccessful").activeSelf);
             Assert.Contains("UnityAds: asked to show a video", log);
         }
     }
