@@ -1,4 +1,4 @@
-// Jobs 12 to 15: the free mode's play scene, which the game reaches by code outside this
+// The free mode's play scene, which the game reaches by code outside this
 // repository, built here from the example's pieces: a fence at x 10, the game over screen, the
 // home button and the back-to-menu dialog.
 using UnityEngine;

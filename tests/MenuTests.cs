@@ -1,4 +1,4 @@
-// Jobs 1 to 4: the main menu, the level select, the sprite button and the sounds.
+// The main menu, the level select, the sprite button and the sounds.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 5 to 11: the four stage controllers on the example's stage scenes, and their end screens.
+// The four stage controllers on the example's stage scenes, and their end screens.
 // Stage1 holds carrots at x 10, 20 and 30; Stage2 and Stage10 trees at 10 and 20; Stage3 fences at
 // 10 and 20; Stage4 a tree at 10, a carrot at 20 and a fence at 30.
 using System;

@@ -1,4 +1,4 @@
-// Jobs 16 to 20: terrain follow, wall hold, the animals' animations, the stopwatch and the screen
+// Terrain follow, wall hold, the animals' animations, the stopwatch and the screen
 // helpers, each in a small scene built in code and stepped by the stand-in's frames.
 using System;
 using UnityEngine;
