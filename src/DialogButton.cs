@@ -258,7 +258,6 @@ public class DialogButton : MonoBehaviour
         float h=Screen.height;
 
         var x=transform.localScale.x;
-        var y=transform.localScale.y;
         
 
             float newX =x * DefaultScreenHeight / DefaultScreenWidth*w/h;

@@ -13,15 +13,13 @@ public class Utils
 	{
 		
 		float value = ((valX/800f)*100);
-		float val = Screen.width*(float)(value/100);
-		return val;
+		return Screen.width*(value/100);
 	}
 	
 	public static float getY(float valY)
 	{
 		float value = ((valY/480f)*100);
-		float val = Screen.height*(float)(value/100);
-		return val;
+		return Screen.height*(value/100);
 	}
 	
 	public  bool isBackKeyPressed()
@@ -34,15 +32,13 @@ public class Utils
 	{
 		
 		float value = ((valX/800f)*100);
-		float val = Screen.width*(float)(value/100);
-		return val;
+		return Screen.width*(value/100);
 	}
 	
 	public static float percY(float valY)
 	{
 		float value = ((valY/480f)*100);
-		float val = Screen.height*(float)(value/100);
-		return val;
+		return Screen.height*(value/100);
 	}
 
 
@@ -63,10 +59,8 @@ public class Utils
 	public static void makeMultiresObject(Transform obj)
 	{
 		float scaleX = obj.localScale.x;
-		float scaleY = obj.localScale.y;
 		
         float x  = ((640/960f)*scaleX)*Screen.width/Screen.height;
-		float y  = ((960/640f)*scaleY)*Screen.width/Screen.height;
 		
         obj.localScale = new Vector3(x,obj.localScale.y,obj.localScale.z);
 
